@@ -258,7 +258,7 @@ namespace ObvoZa
                 DBElement data = this.ElementExplorer.SelectedNode.Tag as DBElement;
                 if (data.Type != DBElementType.World)
                 {
-                    this.ElementExplorer.Nodes.Remove(this.ElementExplorer.SelectedNode);
+                    this.ElementExplorer.SelectedNode.Remove();
                 }
             }
         }
