@@ -128,6 +128,7 @@ public class DrawingTests
             TreeNode structure = palette.Create("structure");
             palette.Click(structure, "frmworkSectionToolStripMenuItem", "1\n");
             palette.Click(structure, "panelToolStripMenuItem1", "5\n4\n");
+            palette.Click(structure, "panelToolStripMenuItem1", "7\n4\n");
             string ce = Path.Combine(palette.Folder, "ce.pmldat");
             string members = Path.Combine(palette.Folder, "members.pmldat");
             palette.Click(zone, "cEToolStripMenuItem", ce + "\n");
@@ -140,6 +141,8 @@ public class DrawingTests
                 "new Frmwork", "Position x 0 y 0 z 0",
                 "new SCTN", "Position x 0 y 0 z 0", "Posstart x 0 y 0 z 0", "Posend x 10 y 0 z 0",
                 "new Panel", "Position x 0 y 0 z 0", "new Ploop", "Position x 0 y 0 z 0", "Height 5",
+                "new Pavert", "Position x 0 y 0 z 0", "new Pavert", "Position x 3 y 0 z 0",
+                "new Panel", "Position x 0 y 0 z 0", "new Ploop", "Position x 0 y 0 z 0", "Height 7",
                 "new Pavert", "Position x 0 y 0 z 0", "new Pavert", "Position x 3 y 0 z 0",
             };
             Assert.Equal(expected, File.ReadAllLines(ce).Skip(4));

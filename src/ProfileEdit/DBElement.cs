@@ -10,12 +10,17 @@ namespace ObvoZa
         public double[] _Posend;
         string _purpose;
         string _revolution;
+        double _thikness;
         public DBElement(DBElement ele)
         {
             _descrption = ele.Descrption;
             _name = ele.Name;
-            _position = ele.Position;
+            _position = (double[])ele.Position.Clone();
+            _Posstart = (double[])ele.Posstart.Clone();
+            _Posend = (double[])ele.Posend.Clone();
             _purpose = ele.Purpose;
+            _revolution = ele.Revolution;
+            _thikness = ele.Thikness;
             _type = ele.Type;
         }
         public DBElement(DBElementType type)
@@ -56,6 +61,12 @@ namespace ObvoZa
         {
             get { return _revolution; }
             set { _revolution = value; }
+        }
+
+        public double Thikness
+        {
+            get { return _thikness; }
+            set { _thikness = value; }
         }
 
         public double[] Posstart

@@ -303,6 +303,7 @@ namespace ObvoZa
                         {
                             TreeNode node = new TreeNode();
                             DBElement el = new DBElement(type);
+                            el.Thikness = thikness;
                             node.Tag = el;
                             node.Text = el.Type.ToString();
                             Parent.Nodes.Add(node);
@@ -357,6 +358,7 @@ namespace ObvoZa
                             {
                                 TreeNode loopnode = new TreeNode();
                                 DBElement loopdata = new DBElement(DBElementType.Ploop);
+                                loopdata.Thikness = thikness;
                                 loopnode.Tag = loopdata;
                                 loopnode.Text = loopdata.Type.ToString();
                                 node.Nodes.Add(loopnode);
@@ -456,7 +458,7 @@ namespace ObvoZa
                 sw.WriteLine(content);
                 if (dat.Type == DBElementType.Extrusion || dat.Type == DBElementType.Nxtrusion|| dat.Type == DBElementType.Ploop)
                 {
-                    content = string.Format("Height {0}", thikness);
+                    content = string.Format("Height {0}", dat.Thikness);
                     sw.WriteLine(content);
                 }
                 if (dat.Name != null && dat.Name != "")
