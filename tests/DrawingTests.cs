@@ -68,7 +68,7 @@ public class DrawingTests
         using (Palette palette = new Palette(Drawing))
         {
             TreeNode structure = palette.Create("site", "zone", "structure");
-            palette.Click(structure, "panelToolStripMenuItem1", "2\n4\n");
+            palette.Click(structure, "panelToolStripMenuItem", "2\n4\n");
 
             Assert.Equal(new[] { "Ploop" }, Types(structure.Nodes[0]));
             TreeNode ploop = structure.Nodes[0].Nodes[0];
@@ -84,9 +84,9 @@ public class DrawingTests
         using (Palette palette = new Palette(Drawing))
         {
             TreeNode equipment = palette.Create("site", "zone", "equipment");
-            palette.Click(equipment.Parent, "rToolStripMenuItem");
+            palette.Click(equipment.Parent, "revolutionToolStripMenuItem");
             Assert.Contains("Can't create revolution at this level", palette.CommandLine.ToString());
-            palette.Click(equipment, "rToolStripMenuItem", "1,1,0\n3\n");
+            palette.Click(equipment, "revolutionToolStripMenuItem", "1,1,0\n3\n");
 
             Assert.Equal(new[] { "Equipment", "Revolution" }, Types(equipment.Parent).Concat(Types(equipment)));
             TreeNode loop = equipment.Nodes[0].Nodes[0];
@@ -127,8 +127,8 @@ public class DrawingTests
             TreeNode zone = palette.Tree.SelectedNode;
             TreeNode structure = palette.Create("structure");
             palette.Click(structure, "frmworkSectionToolStripMenuItem", "1\n");
-            palette.Click(structure, "panelToolStripMenuItem1", "5\n4\n");
-            palette.Click(structure, "panelToolStripMenuItem1", "7\n4\n");
+            palette.Click(structure, "panelToolStripMenuItem", "5\n4\n");
+            palette.Click(structure, "panelToolStripMenuItem", "7\n4\n");
             string ce = Path.Combine(palette.Folder, "ce.pmldat");
             string members = Path.Combine(palette.Folder, "members.pmldat");
             palette.Click(zone, "cEToolStripMenuItem", ce + "\n");

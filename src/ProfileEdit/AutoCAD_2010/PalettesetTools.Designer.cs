@@ -25,9 +25,9 @@ namespace ObvoZa
             this.structureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.frmworkSectionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.eXTRUSIONToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.panelToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.panelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.nXTRUSIONToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.rToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.revolutionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aIDToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.modiftyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.nameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -79,9 +79,9 @@ namespace ObvoZa
             this.structureToolStripMenuItem,
             this.frmworkSectionToolStripMenuItem,
             this.eXTRUSIONToolStripMenuItem,
-            this.panelToolStripMenuItem1,
+            this.panelToolStripMenuItem,
             this.nXTRUSIONToolStripMenuItem,
-            this.rToolStripMenuItem,
+            this.revolutionToolStripMenuItem,
             this.aIDToolStripMenuItem});
             this.craeteToolStripMenuItem.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.craeteToolStripMenuItem.ForeColor = System.Drawing.Color.DarkOrchid;
@@ -133,14 +133,14 @@ namespace ObvoZa
             this.eXTRUSIONToolStripMenuItem.Text = "Extrusion";
             this.eXTRUSIONToolStripMenuItem.Click += new System.EventHandler(this.eXTRUSIONToolStripMenuItem_Click);
             // 
-            // panelToolStripMenuItem1
+            // panelToolStripMenuItem
             // 
-            this.panelToolStripMenuItem1.BackColor = System.Drawing.SystemColors.Control;
-            this.panelToolStripMenuItem1.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.panelToolStripMenuItem1.Name = "panelToolStripMenuItem1";
-            this.panelToolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
-            this.panelToolStripMenuItem1.Text = "Panel";
-            this.panelToolStripMenuItem1.Click += new System.EventHandler(this.panelToolStripMenuItem1_Click);
+            this.panelToolStripMenuItem.BackColor = System.Drawing.SystemColors.Control;
+            this.panelToolStripMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.panelToolStripMenuItem.Name = "panelToolStripMenuItem";
+            this.panelToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.panelToolStripMenuItem.Text = "Panel";
+            this.panelToolStripMenuItem.Click += new System.EventHandler(this.panelToolStripMenuItem_Click);
             // 
             // nXTRUSIONToolStripMenuItem
             // 
@@ -151,14 +151,14 @@ namespace ObvoZa
             this.nXTRUSIONToolStripMenuItem.Text = "Nxtrusion";
             this.nXTRUSIONToolStripMenuItem.Click += new System.EventHandler(this.nXTRUSIONToolStripMenuItem_Click);
             // 
-            // rToolStripMenuItem
+            // revolutionToolStripMenuItem
             // 
-            this.rToolStripMenuItem.BackColor = System.Drawing.SystemColors.Control;
-            this.rToolStripMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.rToolStripMenuItem.Name = "rToolStripMenuItem";
-            this.rToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
-            this.rToolStripMenuItem.Text = "Revolution";
-            this.rToolStripMenuItem.Click += new System.EventHandler(this.rToolStripMenuItem_Click);
+            this.revolutionToolStripMenuItem.BackColor = System.Drawing.SystemColors.Control;
+            this.revolutionToolStripMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.revolutionToolStripMenuItem.Name = "revolutionToolStripMenuItem";
+            this.revolutionToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.revolutionToolStripMenuItem.Text = "Revolution";
+            this.revolutionToolStripMenuItem.Click += new System.EventHandler(this.revolutionToolStripMenuItem_Click);
             // 
             // aIDToolStripMenuItem
             // 
@@ -255,7 +255,7 @@ namespace ObvoZa
         private System.Windows.Forms.ToolStripMenuItem equipmentToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem structureToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem eXTRUSIONToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem panelToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem panelToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem nXTRUSIONToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem modiftyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem nameToolStripMenuItem;
@@ -265,7 +265,7 @@ namespace ObvoZa
         private System.Windows.Forms.ToolStripMenuItem outputToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cEToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cEMembersToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem rToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem revolutionToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aIDToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem frmworkSectionToolStripMenuItem;
     }

@@ -28,10 +28,10 @@ namespace ObvoZa
             _root.Tag = data;
             _root.Text = data.Type.ToString() + " " + data.Name;
             this.ElementExplorer.Nodes.Add(_root);
-            this.ElementExplorer.NodeMouseHover += new TreeNodeMouseHoverEventHandler(treeView1_NodeMouseHover);
+            this.ElementExplorer.NodeMouseHover += new TreeNodeMouseHoverEventHandler(ElementExplorer_NodeMouseHover);
         }
 
-        private void treeView1_NodeMouseHover(object sender, TreeNodeMouseHoverEventArgs e)
+        private void ElementExplorer_NodeMouseHover(object sender, TreeNodeMouseHoverEventArgs e)
         {
             e.Node.ContextMenuStrip = contextMenuStrip1;
         }
@@ -196,7 +196,7 @@ namespace ObvoZa
             }
         }
 
-        private void panelToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void panelToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (this.ElementExplorer.SelectedNode != null)
             {
@@ -512,7 +512,7 @@ namespace ObvoZa
             }
         }
         
-        private void rToolStripMenuItem_Click(object sender, EventArgs e)
+        private void revolutionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode father = this.ElementExplorer.SelectedNode;
             if (father == null)
