@@ -439,7 +439,7 @@ namespace ObvoZa
 
         public void WriteFile(TreeNode data, string filename, string flag)
         {
-            List<TreeNode> list = GetNote(data);
+            List<TreeNode> list = GetNodes(data);
             if (flag == "CE")
                 list.Insert(0, data);
             StreamWriter sw = new StreamWriter(filename, false);
@@ -481,15 +481,15 @@ namespace ObvoZa
             Autodesk.AutoCAD.ApplicationServices.Application.ShowAlertDialog("Finish!");
         }
 
-        public List<TreeNode> GetNote(TreeNode note)
+        public List<TreeNode> GetNodes(TreeNode node)
         {
-            List<TreeNode> notes = new List<TreeNode>();
-            foreach (TreeNode subnote in note.Nodes)
+            List<TreeNode> nodes = new List<TreeNode>();
+            foreach (TreeNode subnode in node.Nodes)
             {
-                notes.Add(subnote);
-                notes.AddRange(GetNote(subnote));
+                nodes.Add(subnode);
+                nodes.AddRange(GetNodes(subnode));
             }
-            return notes;
+            return nodes;
         }
 
         private void positionToolStripMenuItem_Click(object sender, EventArgs e)
